@@ -1,0 +1,35 @@
+using System;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using JalneRel.Data;
+using JalneRel.Models;
+
+// Builds the web host; services must be registered on builder before Build is called, after which
+// the container is fixed.
+var builder = WebApplication.CreateBuilder(args);
+
+// Add services to the container.
+builder.Services.AddControllersWithViews();
+
+var app = builder.Build();
+
+// Configure the HTTP request pipeline.
+if (!app.Environment.IsDevelopment())
+{
+    // Outside development, unhandled exceptions re-execute the request at /Home/Error.
+    app.UseExceptionHandler("/Home/Error");
+}
+
+
+app.UseHttpsRedirection();
+app.UseRouting();
+app.UseAuthorization();
+app.UseStaticFiles();
+
+// With no segments, "/" maps to HomeController.Index; id is optional.
+app.MapControllerRoute(
+    name: "default",
+    pattern: "{controller=Home}/{action=Index}/{id?}");
+
+app.Run();
