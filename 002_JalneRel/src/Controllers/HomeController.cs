@@ -6,35 +6,13 @@ using System.Diagnostics;
 
 namespace JalneRel.Controllers
 {
-    public class HomeController : Controller
+    public partial class HomeController : Controller
     {
         private readonly IWebHostEnvironment _environment;
 
-        public HomeController(IWebHostEnvironment environment)
-        {
-            _environment = environment;
-        }
-
-        /// <summary>
-        /// The three counts read the same folder names that ProjectsController lists, so renaming a
-        /// folder means changing both places.
-        /// </summary>
-        public IActionResult Index()
-{
-    var model = new HomeViewModel
-    {
-       Name = "Alex Morgan",
-        Title = "Technology, Business & Project Professional",
-
-        PortfolioProjectCount = CountProjectFiles("portfolio-websites"),
-        WebAppsProjectCount = CountProjectFiles("web-apps"),
-        DataAnalyticsProjectCount = CountProjectFiles("data-analysis")
-    };
-
-    return View(model);
-}
-
 /// <summary>
+/// The three counts read the same folder names that ProjectsController lists, so renaming a
+/// folder means changing both places.
 /// Counts files by extension only, matched without regard to case, and does not look in subfolders.
 /// A missing folder counts as zero and, unlike the project pages, is not created here.
 /// </summary>
@@ -61,15 +39,12 @@ private int CountProjectFiles(string folderName)
         /// <summary>
         /// Defaults to 404, but whatever status code is passed in is written to the response as
         /// given.
+        /// Sends no-store headers so the not-found page is never served from a cache.
         /// </summary>
+        [ResponseCache(Duration = 0, Location = ResponseCacheLocation.None, NoStore = true)]
         public IActionResult PageNotFound(int statusCode = 404)
         {
             Response.StatusCode = statusCode;
-            return View();
-        }
-
-        public IActionResult Privacy()
-        {
             return View();
         }
 

@@ -4,34 +4,11 @@ using Microsoft.AspNetCore.Mvc;
 
 namespace JalneRel.Controllers;
 
-public class ProjectsController : Controller
+public partial class ProjectsController : Controller
 {
     private readonly IWebHostEnvironment _environment;
 
-    public ProjectsController(IWebHostEnvironment environment)
-    {
-        _environment = environment;
-    }
-
     #region Portfolio
-
-    public IActionResult Portfolio()
-    {
-        var model = new PortfolioProjectsViewModel
-        {
-            Title = "Portfolio Websites",
-            Category = "WEB DEVELOPMENT",
-
-            Subtitle =
-                "A collection of portfolio websites created to showcase my development work, technical skills and professional journey.",
-
-            GitHubUrl = "https://github.com/portfolio-owner",
-
-            Projects = GetPortfolioProjects("portfolio-websites")
-        };
-
-        return View(model);
-    }
 
     /// <summary>
     /// Lists the downloadable files in one project folder, sorted by display name. A missing folder
@@ -156,24 +133,6 @@ public class ProjectsController : Controller
 
     #region Web Apps and Software
 
-    public IActionResult WebAppsAndSoftware()
-    {
-        var model = new WebAppsProjectsViewModel
-        {
-            Title = "Web Apps and Software",
-            Category = "SOFTWARE DEVELOPMENT",
-
-            Subtitle =
-                "A growing collection of web applications, software projects and practical development work created using modern technologies.",
-
-            GitHubUrl = "https://github.com/portfolio-owner",
-
-            Projects = GetWebAppProjects("web-apps")
-        };
-
-        return View(model);
-    }
-
     /// <summary>
     /// Works like the portfolio listing but also accepts .sql and .exe files, with labels for
     /// software.
@@ -296,24 +255,6 @@ public class ProjectsController : Controller
     #endregion
 
     #region Data Analytics
-
-    public IActionResult DataAnalytics()
-    {
-        var model = new DataAnalyticsProjectsViewModel
-        {
-            Title = "Data Analytics Projects",
-            Category = "DATA ANALYTICS",
-
-            Subtitle =
-                "A growing collection of practical dashboards, reports, spreadsheets and business intelligence projects.",
-
-            GitHubUrl = "https://github.com/portfolio-owner",
-
-            Projects = GetDataAnalyticsProjects("data-analysis")
-        };
-
-        return View(model);
-    }
 
     /// <summary>
     /// Like the other listings, except that only data, report and office formats are accepted, and

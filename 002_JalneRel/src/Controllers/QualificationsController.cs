@@ -4,14 +4,9 @@ using Microsoft.AspNetCore.Mvc;
 
 namespace JalneRel.Controllers;
 
-public class QualificationsController : Controller
+public partial class QualificationsController : Controller
 {
     private readonly IWebHostEnvironment _environment;
-
-    public QualificationsController(IWebHostEnvironment environment)
-    {
-        _environment = environment;
-    }
 
     /// <summary>
     /// Compared without regard to case, so ".PDF" files are listed too.

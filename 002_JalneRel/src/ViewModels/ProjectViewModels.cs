@@ -1,3 +1,5 @@
+using JalneRel.Models;
+
 namespace JalneRel.ViewModels;
 
 /// <summary>
@@ -7,6 +9,37 @@ public class ProjectDownloadViewModel
 {
     public string Name { get; set; } = "";
     public string Url { get; set; } = "";
+}
+
+/// <summary>
+/// One file of a project folder; the web apps and data analytics files are shown the same way.
+/// </summary>
+public class PortfolioProjectViewModel : ProjectDownloadViewModel
+{
+    public string Extension { get; set; } = "";
+    public string FileType { get; set; } = "";
+}
+
+public class WebAppProjectViewModel : PortfolioProjectViewModel
+{
+}
+
+public class DataAnalyticsProjectViewModel : PortfolioProjectViewModel
+{
+}
+
+/// <summary>
+/// The home page: the featured database projects and the number of files in each project folder.
+/// </summary>
+public class HomeViewModel
+{
+    public List<PublicProject> FeaturedProjects { get; set; } = new();
+    public int TotalProjects { get; set; }
+    public string Name { get; set; } = "";
+    public string Title { get; set; } = "";
+    public int PortfolioProjectCount { get; set; }
+    public int WebAppsProjectCount { get; set; }
+    public int DataAnalyticsProjectCount { get; set; }
 }
 
 /// <summary>
@@ -22,6 +55,9 @@ public class DataAnalyticsProjectsViewModel
 
     public List<DataAnalyticsProjectViewModel> Projects { get; set; }
         = new();
+
+    public List<PublicProject> PublicProjects { get; set; } = new();
+    public int TotalProjects { get; set; }
 }
 
 /// <summary>
@@ -37,6 +73,9 @@ public class WebAppsProjectsViewModel
 
     public List<WebAppProjectViewModel> Projects { get; set; }
         = new();
+
+    public List<PublicProject> PublicProjects { get; set; } = new();
+    public int TotalProjects { get; set; }
 }
 
 /// <summary>
@@ -52,4 +91,7 @@ public class PortfolioProjectsViewModel
 
     public List<PortfolioProjectViewModel> Projects { get; set; }
         = new();
+
+    public List<PublicProject> PublicProjects { get; set; } = new();
+    public int TotalProjects { get; set; }
 }

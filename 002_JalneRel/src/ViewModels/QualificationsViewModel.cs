@@ -1,3 +1,5 @@
+using JalneRel.Models;
+
 namespace JalneRel.ViewModels;
 
 /// <summary>
@@ -6,10 +8,19 @@ namespace JalneRel.ViewModels;
 public class QualificationsViewModel
 {
     public List<QualificationCategoryViewModel> Categories { get; set; } = new();
+
+    /// <summary>
+    /// The public qualifications from the database, newest first.
+    /// </summary>
+    public List<UserQualification> Qualifications { get; set; } = new();
 }
 
 public class QualificationCategoryViewModel
 {
     public string Name { get; set; } = string.Empty;
     public List<QualificationDocumentViewModel> Documents { get; set; } = new();
+}
+
+public class QualificationDocumentViewModel : ProjectDownloadViewModel
+{
 }

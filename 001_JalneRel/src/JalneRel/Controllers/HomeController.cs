@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using JalneRel.Models;
@@ -9,13 +10,14 @@ using JalneRel.ViewModels;
 
 namespace JalneRel.Controllers
 {
-    public class HomeController : Controller
+    public partial class HomeController : Controller
     {
         private readonly PortfolioDbContext _context;
 
-        public HomeController(PortfolioDbContext context)
+        public HomeController(PortfolioDbContext context, IWebHostEnvironment environment)
         {
             _context = context;
+            _environment = environment;
         }
 
         public async Task<IActionResult> Index()
@@ -33,22 +35,20 @@ namespace JalneRel.Controllers
             var viewModel = new HomeViewModel
             {
                 FeaturedProjects = projects,
-                TotalProjects = await _context.PublicProjects.CountAsync(p => p.IsActive)
+                TotalProjects = await _context.PublicProjects.CountAsync(p => p.IsActive),
+
+                Name = "Alex Morgan",
+                Title = "Technology, Business & Project Professional",
+
+                PortfolioProjectCount = CountProjectFiles("portfolio-websites"),
+                WebAppsProjectCount = CountProjectFiles("web-apps"),
+                DataAnalyticsProjectCount = CountProjectFiles("data-analysis")
             };
 
             return View(viewModel);
         }
 
         public IActionResult Privacy()
-        {
-            return View();
-        }
-
-        /// <summary>
-        /// Sends no-store headers so the not-found page is never served from a cache.
-        /// </summary>
-        [ResponseCache(Duration = 0, Location = ResponseCacheLocation.None, NoStore = true)]
-        public IActionResult PageNotFound()
         {
             return View();
         }

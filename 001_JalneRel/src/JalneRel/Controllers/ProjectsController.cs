@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using JalneRel.Models;
@@ -13,13 +14,14 @@ namespace JalneRel.Controllers
     /// Each action lists active projects with their image galleries, ordered by DisplayOrder, and
     /// counts them in memory.
     /// </summary>
-    public class ProjectsController : Controller
+    public partial class ProjectsController : Controller
     {
         private readonly PortfolioDbContext _context;
 
-        public ProjectsController(PortfolioDbContext context)
+        public ProjectsController(PortfolioDbContext context, IWebHostEnvironment environment)
         {
             _context = context;
+            _environment = environment;
         }
 
         public async Task<IActionResult> Portfolio()
@@ -34,7 +36,17 @@ namespace JalneRel.Controllers
 
             var viewModel = new PortfolioProjectsViewModel
             {
-                Projects = portfolioProjects,
+                Title = "Portfolio Websites",
+                Category = "WEB DEVELOPMENT",
+
+                Subtitle =
+                    "A collection of portfolio websites created to showcase my development work, technical skills and professional journey.",
+
+                GitHubUrl = "https://github.com/portfolio-owner",
+
+                Projects = GetPortfolioProjects("portfolio-websites"),
+
+                PublicProjects = portfolioProjects,
                 TotalProjects = portfolioProjects.Count
             };
 
@@ -53,7 +65,17 @@ namespace JalneRel.Controllers
 
             var viewModel = new DataAnalyticsProjectsViewModel
             {
-                Projects = dataProjects,
+                Title = "Data Analytics Projects",
+                Category = "DATA ANALYTICS",
+
+                Subtitle =
+                    "A growing collection of practical dashboards, reports, spreadsheets and business intelligence projects.",
+
+                GitHubUrl = "https://github.com/portfolio-owner",
+
+                Projects = GetDataAnalyticsProjects("data-analysis"),
+
+                PublicProjects = dataProjects,
                 TotalProjects = dataProjects.Count
             };
 
@@ -72,7 +94,17 @@ namespace JalneRel.Controllers
 
             var viewModel = new WebAppsProjectsViewModel
             {
-                Projects = webAppsAndSoftwareProjects,
+                Title = "Web Apps and Software",
+                Category = "SOFTWARE DEVELOPMENT",
+
+                Subtitle =
+                    "A growing collection of web applications, software projects and practical development work created using modern technologies.",
+
+                GitHubUrl = "https://github.com/portfolio-owner",
+
+                Projects = GetWebAppProjects("web-apps"),
+
+                PublicProjects = webAppsAndSoftwareProjects,
                 TotalProjects = webAppsAndSoftwareProjects.Count
             };
 

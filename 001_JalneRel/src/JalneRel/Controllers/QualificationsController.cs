@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using JalneRel.Models;
@@ -9,13 +10,14 @@ using JalneRel.ViewModels;
 
 namespace JalneRel.Controllers
 {
-    public class QualificationsController : Controller
+    public partial class QualificationsController : Controller
     {
         private readonly PortfolioDbContext _context;
 
-        public QualificationsController(PortfolioDbContext context)
+        public QualificationsController(PortfolioDbContext context, IWebHostEnvironment environment)
         {
             _context = context;
+            _environment = environment;
         }
 
         public async Task<IActionResult> AllMyQualifications()

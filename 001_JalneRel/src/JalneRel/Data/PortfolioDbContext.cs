@@ -15,5 +15,13 @@ namespace JalneRel.Data
         public DbSet<PublicProject> PublicProjects { get; set; }
         public DbSet<ProjectImage> ProjectImages { get; set; }
         public DbSet<UserQualification> UserQualifications { get; set; }
+
+        // The key names don't follow EF Core's Id or <type>Id convention, so they are declared here.
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<PublicProject>().HasKey(p => p.ProjectId);
+            modelBuilder.Entity<ProjectImage>().HasKey(i => i.ImageId);
+            modelBuilder.Entity<UserQualification>().HasKey(q => q.QualificationId);
+        }
     }
 }
