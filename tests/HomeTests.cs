@@ -16,10 +16,14 @@ public class HomeTests
     };
 
     [Fact]
-    public async Task HomeShowsTheActiveProjectsOnly()
+    public async Task HomeShowsTheActiveProjectsTheOwnerAndTheFileCounts()
     {
         using var site = new SiteFactory();
         site.AddRows(Project("Sales Dashboard"), Project("Churn Model"), Project("Old Report", isActive: false));
+        site.AddFile("downloads/projects/portfolio-websites/site.zip");
+        site.AddFile("downloads/projects/portfolio-websites/notes.md");
+        site.AddFile("downloads/projects/data-analysis/sales.pbix");
+        site.AddFile("downloads/projects/data-analysis/sales.csv");
 
         var response = await site.CreateClient().GetAsync("/");
         var html = await response.Content.ReadAsStringAsync();
@@ -28,5 +32,10 @@ public class HomeTests
         Assert.Contains("Sales Dashboard", html);
         Assert.Contains("Churn Model", html);
         Assert.DoesNotContain("Old Report", html);
+        Assert.Contains("Active projects: 2", html);
+        Assert.Contains("Alex Morgan", html);
+        Assert.Contains("Portfolio websites: 1", html);
+        Assert.Contains("Web apps and software: 0", html);
+        Assert.Contains("Data analytics: 2", html);
     }
 }
