@@ -38,4 +38,14 @@ public class HomeTests
         Assert.Contains("Web apps and software: 0", html);
         Assert.Contains("Data analytics: 2", html);
     }
+
+    [Fact]
+    public async Task PrivacyPageAnswers()
+    {
+        using var site = new SiteFactory();
+
+        var html = await site.CreateClient().GetStringAsync("/Home/Privacy");
+
+        Assert.Contains("<h1>Privacy Policy</h1>", html);
+    }
 }

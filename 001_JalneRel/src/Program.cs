@@ -1,5 +1,6 @@
 using System;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -30,11 +31,22 @@ if (!app.Environment.IsDevelopment())
     app.UseExceptionHandler("/Home/Error");
 }
 
+// Requests that end with an error status and no body, such as unknown addresses, re-execute
+// /Home/PageNotFound with that status code.
+app.UseStatusCodePagesWithReExecute("/Home/PageNotFound", "?statusCode={0}");
+
 
 app.UseHttpsRedirection();
 app.UseRouting();
 app.UseAuthorization();
-app.UseStaticFiles();
+// The project pages list these extensions too; without a content type the files would answer 404.
+var contentTypes = new FileExtensionContentTypeProvider();
+contentTypes.Mappings[".pbix"] = "application/octet-stream";
+contentTypes.Mappings[".sql"] = "application/sql";
+contentTypes.Mappings[".cs"] = "text/plain";
+contentTypes.Mappings[".cshtml"] = "text/plain";
+contentTypes.Mappings[".7z"] = "application/x-7z-compressed";
+app.UseStaticFiles(new StaticFileOptions { ContentTypeProvider = contentTypes });
 
 // With no segments, "/" maps to HomeController.Index; id is optional.
 app.MapControllerRoute(
