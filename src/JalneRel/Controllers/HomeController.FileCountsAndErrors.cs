@@ -10,31 +10,31 @@ namespace JalneRel.Controllers
     {
         private readonly IWebHostEnvironment _environment;
 
-/// <summary>
-/// The three counts read the same folder names that ProjectsController lists, so renaming a
-/// folder means changing both places.
-/// Counts files by extension only, matched without regard to case, and does not look in subfolders.
-/// A missing folder counts as zero and, unlike the project pages, is not created here.
-/// </summary>
-private int CountProjectFiles(string folderName)
-{
-    var folderPath = Path.Combine(
-        _environment.WebRootPath,
-        "downloads",
-        "projects",
-        folderName);
+        /// <summary>
+        /// The three counts read the same folder names that ProjectsController lists, so renaming a
+        /// folder means changing both places.
+        /// Counts files by extension only, matched without regard to case, and does not look in subfolders.
+        /// A missing folder counts as zero and, unlike the project pages, is not created here.
+        /// </summary>
+        private int CountProjectFiles(string folderName)
+        {
+            var folderPath = Path.Combine(
+                _environment.WebRootPath,
+                "downloads",
+                "projects",
+                folderName);
 
-    if (!Directory.Exists(folderPath))
-    {
-        return 0;
-    }
+            if (!Directory.Exists(folderPath))
+            {
+                return 0;
+            }
 
-    return Directory
-        .GetFiles(folderPath)
-        .Count(file => AllowedProjectExtensions.Contains(
-            Path.GetExtension(file),
-            StringComparer.OrdinalIgnoreCase));
-}
+            return Directory
+                .GetFiles(folderPath)
+                .Count(file => AllowedProjectExtensions.Contains(
+                    Path.GetExtension(file),
+                    StringComparer.OrdinalIgnoreCase));
+        }
 
         /// <summary>
         /// Defaults to 404, but whatever status code is passed in is written to the response as
@@ -61,37 +61,38 @@ private int CountProjectFiles(string folderName)
                 RequestId = Activity.Current?.Id ?? HttpContext.TraceIdentifier
             });
         }
+
         /// <summary>
         /// The union of the three project pages' lists, so the home page counts every file those
         /// pages can show.
         /// </summary>
         private static readonly string[] AllowedProjectExtensions =
-    {
-    ".zip",
-    ".rar",
-    ".7z",
+        {
+            ".zip",
+            ".rar",
+            ".7z",
 
-    ".pdf",
-    ".doc",
-    ".docx",
-    ".txt",
+            ".pdf",
+            ".doc",
+            ".docx",
+            ".txt",
 
-    ".cs",
-    ".cshtml",
-    ".html",
-    ".css",
-    ".js",
-    ".json",
-    ".sql",
+            ".cs",
+            ".cshtml",
+            ".html",
+            ".css",
+            ".js",
+            ".json",
+            ".sql",
 
-    ".pbix",
-    ".xlsx",
-    ".xls",
-    ".csv",
-    ".ppt",
-    ".pptx",
+            ".pbix",
+            ".xlsx",
+            ".xls",
+            ".csv",
+            ".ppt",
+            ".pptx",
 
-    ".exe"
-};
+            ".exe"
+        };
     }
 }

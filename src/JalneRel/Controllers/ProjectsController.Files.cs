@@ -34,22 +34,22 @@ public partial class ProjectsController : Controller
         // Extensions are compared after lowercasing, so these entries must stay lowercase.
         var allowedExtensions = new[]
         {
-        ".zip",
-        ".rar",
-        ".7z",
+            ".zip",
+            ".rar",
+            ".7z",
 
-        ".pdf",
-        ".doc",
-        ".docx",
-        ".txt",
+            ".pdf",
+            ".doc",
+            ".docx",
+            ".txt",
 
-        ".cs",
-        ".cshtml",
-        ".html",
-        ".css",
-        ".js",
-        ".json"
-    };
+            ".cs",
+            ".cshtml",
+            ".html",
+            ".css",
+            ".js",
+            ".json"
+        };
 
         // Only the top level of the folder is read; files in subfolders are not listed.
         return Directory.GetFiles(folderPath)
@@ -155,24 +155,24 @@ public partial class ProjectsController : Controller
 
         var allowedExtensions = new[]
         {
-        ".zip",
-        ".rar",
-        ".7z",
+            ".zip",
+            ".rar",
+            ".7z",
 
-        ".pdf",
-        ".doc",
-        ".docx",
-        ".txt",
+            ".pdf",
+            ".doc",
+            ".docx",
+            ".txt",
 
-        ".cs",
-        ".cshtml",
-        ".html",
-        ".css",
-        ".js",
-        ".json",
-        ".sql",
-        ".exe"
-    };
+            ".cs",
+            ".cshtml",
+            ".html",
+            ".css",
+            ".js",
+            ".json",
+            ".sql",
+            ".exe"
+        };
 
         return Directory.GetFiles(folderPath)
             .Where(file =>
@@ -279,18 +279,18 @@ public partial class ProjectsController : Controller
 
         var allowedExtensions = new[]
         {
-        ".pdf",
-        ".pbix",
-        ".xlsx",
-        ".xls",
-        ".csv",
-        ".sql",
-        ".zip",
-        ".doc",
-        ".docx",
-        ".ppt",
-        ".pptx"
-    };
+            ".pdf",
+            ".pbix",
+            ".xlsx",
+            ".xls",
+            ".csv",
+            ".sql",
+            ".zip",
+            ".doc",
+            ".docx",
+            ".ppt",
+            ".pptx"
+        };
 
         return Directory
             .GetFiles(folderPath)
