@@ -262,8 +262,6 @@ public partial class ProjectsController : Controller
     /// </summary>
     private List<DataAnalyticsProjectViewModel> GetDataAnalyticsProjects(string folderName)
     {
-        var projects = new List<DataAnalyticsProjectViewModel>();
-
         var folderPath = Path.Combine(
             _environment.WebRootPath,
             "downloads",
@@ -274,7 +272,7 @@ public partial class ProjectsController : Controller
         if (!Directory.Exists(folderPath))
         {
             Directory.CreateDirectory(folderPath);
-            return projects;
+            return new List<DataAnalyticsProjectViewModel>();
         }
 
         var allowedExtensions = new[]

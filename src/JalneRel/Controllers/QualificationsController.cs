@@ -25,7 +25,7 @@ namespace JalneRel.Controllers
             // Only rows with no UserId that are marked public are listed, newest CompletionDate
             // first.
             var qualifications = await _context.UserQualifications
-                .Where(q => q.UserId == null && q.IsPublic == true)
+                .Where(q => q.UserId == null && q.IsPublic)
                 .OrderByDescending(q => q.CompletionDate)
                 .ToListAsync();
 
