@@ -316,7 +316,7 @@ public partial class ProjectsController : Controller
                         .TrimStart('.')
                         .ToUpperInvariant(),
 
-                    FileType = GetProjectFileType(extension)
+                    FileType = GetDataAnalyticsFileType(extension)
                 };
             })
             .OrderBy(project => project.Name)
@@ -339,7 +339,7 @@ public partial class ProjectsController : Controller
     /// Unmatched extensions get the general label; .rar and .7z never get here because the filter
     /// above leaves them out.
     /// </summary>
-    private static string GetProjectFileType(string extension)
+    private static string GetDataAnalyticsFileType(string extension)
     {
         return extension switch
         {
